@@ -32,6 +32,7 @@ namespace H7601DK
 		}
 
 		bool mblnDBOpen;
+		bool mbln画面定義_Close;
 
 		string mstr画面定義_File;
 		string mstrXml画面定義_File;
@@ -305,6 +306,15 @@ namespace H7601DK
 
 		private void FrmH7601DK_Shown(object sender, System.EventArgs e)
 		{
+			// Mono ignores Close() on a disabled form and raises Shown even after Load closed it, so
+			// the form is enabled before each Close() that must end the program.
+			if (mbln画面定義_Close)
+			{
+				Enabled = true;
+				Close();
+				return;
+			}
+
 			Frmプリント範囲.mFrmプリント範囲 mFrmプリント範囲V = ModH7601DK_Main.gFrmプリント範囲;
 
 			mFrmプリント範囲V.Frmプリント範囲_ShownGo += gFrmプリント範囲_ShownGo;
@@ -446,6 +456,7 @@ namespace H7601DK
 			// this hidden host form closes as well.
 			mFrmプリント範囲V.ShowDialog();
 
+			Enabled = true;
 			Close();
 			mFrmプリント範囲V = null;
 		}
@@ -569,6 +580,7 @@ namespace H7601DK
 					// When the definition file cannot be read, the form is closed after the
 					// message, and the later setup steps still run.
 					this.Close();
+					mbln画面定義_Close = true;
 					Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				}
 			}
@@ -1194,6 +1206,7 @@ namespace H7601DK
 			mFrmモニター明細_C.gPara取得M[10].blnGetFlag = true;     // レジ番号
 			mFrmモニター明細_C.gPara取得M[16].blnGetFlag = true;     // 粗利額
 			mFrmモニター明細_C.gPara取得M[23].blnGetFlag = true;     // 数量
+			mFrmモニター明細_C.gPara取得M[30].blnGetFlag = true;     // 売上額
 			mFrmモニター明細_C.gPara取得M[34].blnGetFlag = true;     // 伝票区分
 
 			mFrmモニター明細_C.ShowDialog();
@@ -1878,7 +1891,7 @@ namespace H7601DK
 			return FncRet;
 		}
 
-		private void sub日_data_CsvSet(ref string  strData, DataRow RowM, DataRow RowT)
+		internal static void sub日_data_CsvSet(ref string  strData, DataRow RowM, DataRow RowT)
 		{
 			decimal wUkei;
 			decimal wKei;
@@ -1959,9 +1972,7 @@ namespace H7601DK
 			}
 
 			strData += Strings.Format(wKei, "0") + ",";
-			// The guard tests the grand total's sales, but the rate divides by this row's own
-			// D_URKEI, which is not checked here. When that is zero the division by zero throws.
-			if ((wKei <= 0) | (Conversions.ToDecimal(RowT["D_URKEI"]) <= 0))
+			if ((wKei <= 0) | (Conversions.ToDecimal(RowM["D_URKEI"]) <= 0))
 			{
 				strData += "0.00,";
 			}
@@ -2022,7 +2033,7 @@ namespace H7601DK
 
 		}
 
-		private void sub週_data_CsvSet(ref string  strData, DataRow RowM, DataRow RowT)
+		internal static void sub週_data_CsvSet(ref string  strData, DataRow RowM, DataRow RowT)
 		{
 			decimal wUkei;
 			decimal wKei;
@@ -2094,9 +2105,7 @@ namespace H7601DK
 			}
 
 			strData += Strings.Format(wKei, "0") + ",";
-			// As on the day row, the guard checks the total's W_URKEI but the division uses this
-			// row's own W_URKEI.
-			if ((wKei <= 0) | (Conversions.ToDecimal(RowT["W_URKEI"]) <= 0))
+			if ((wKei <= 0) | (Conversions.ToDecimal(RowM["W_URKEI"]) <= 0))
 			{
 				strData += "0.00,";
 			}
@@ -2143,7 +2152,7 @@ namespace H7601DK
 			}
 		}
 
-		private void sub月_data_CsvSet(ref string strData, DataRow RowM, DataRow RowT)
+		internal static void sub月_data_CsvSet(ref string strData, DataRow RowM, DataRow RowT)
 		{
 			decimal wUkei;
 			decimal wKei;
@@ -2216,9 +2225,7 @@ namespace H7601DK
 			}
 
 			strData += Strings.Format(wKei, "0") + ",";
-			// As on the day row, the guard checks the total's M_URKEI but the division uses this
-			// row's own M_URKEI.
-			if ((wKei <= 0) | (Conversions.ToDecimal(RowT["M_URKEI"]) <= 0))
+			if ((wKei <= 0) | (Conversions.ToDecimal(RowM["M_URKEI"]) <= 0))
 			{
 				strData += "0.00,";
 			}

@@ -14,7 +14,8 @@ if ! $AS $PGBIN/pg_ctl -D "$PGDATA" status >/dev/null 2>&1; then
 	$AS $PGBIN/pg_ctl -D "$PGDATA" -o "-p $H7601DK_PGPORT -k /tmp" -l "$PGDATA/log" -w start >/dev/null
 fi
 dotnet build tests/H7601DK.Tests.csproj -c Release -nologo -v q
-RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
-xvfb-run -a mono "$RUNNER/xunit.console.exe" tests/bin/Release/net48/H7601DK.Tests.dll -noappdomain "$@" | tee /tmp/h7601dk-tests.log
+OUT=tests/bin/Release/net48
+cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3/tools/net48/* $OUT/
+xvfb-run -a -s "-screen 0 1280x1024x24" mono $OUT/xunit.console.exe $OUT/H7601DK.Tests.exe -noappdomain "$@" | tee /tmp/h7601dk-tests.log
 grep -E "^=== TEST EXECUTION SUMMARY|Total:" /tmp/h7601dk-tests.log >/dev/null
 awk '/Total:/ { for (i = 1; i <= NF; i++) { if ($i == "Total:") t = $(i+1); if ($i == "Errors:") e = $(i+1); if ($i == "Failed:") f = $(i+1) } } END { gsub(",", "", t); gsub(",", "", e); gsub(",", "", f); printf "%d passed, %d failed\n", t - e - f, e + f; exit (e + f > 0) }' /tmp/h7601dk-tests.log
