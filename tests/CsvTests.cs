@@ -17,7 +17,7 @@ namespace H7601DK.Tests
 			"INSERT INTO BUMON VALUES (1, 10, '食品', 0), (1, 20, 'たばこ', 1), (1, 30, '雑貨', 2)",
 		};
 
-		static readonly string[] Day20261210 = Stores.Concat(new[]
+		internal static readonly string[] Day20261210 = Stores.Concat(new[]
 		{
 			"INSERT INTO YOSAN VALUES (1, 10, 20261210, 5000), (1, 10, 20261206, 5000), (1, 10, 20261201, 5000), (1, 20, 20261210, 9999), (2, 10, 20261210, 4000)",
 			// TENPO, BUMON, S_DATE, SYOHN, DENP, REGKB, REGNO, KOSU, URKEI, UKEI, DKEI, KUBN

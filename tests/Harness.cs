@@ -156,7 +156,7 @@ namespace H7601DK.Tests
 				}
 			}));
 			Form[] forms = { session.Screen, ModH7601DK_Main.gFrm集計明細, ModH7601DK_Main.gFrmモニター明細, ModH7601DK_Main.gFrmMs_Get, host };
-			using (var watcher = Watch(session.Messages, session.Files, session.Inputs, session.Dialogs))
+			using (var watcher = Watch(session.Messages, session.Files, session.Inputs, session.Dialogs, session.Answers))
 			{
 				Application.Run(host);
 			}
@@ -175,12 +175,13 @@ namespace H7601DK.Tests
 		/// <summary>
 		/// Closes each message box (its text kept in messages), answers each file dialog with the next
 		/// path of files (null: cancelled; the dialog's settings kept in dialogs) and each input box with
-		/// the next of inputs.
+		/// the next of inputs; any other form named in answers is handed to its answer once.
 		/// </summary>
-		public static IDisposable Watch(List<string> messages, Queue<string> files, Queue<string> inputs, List<string> dialogs = null)
+		public static IDisposable Watch(List<string> messages, Queue<string> files, Queue<string> inputs, List<string> dialogs = null, Dictionary<string, Action<Form>> answers = null)
 		{
 			var timer = new Timer { Interval = 150 };
 			var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			var answered = new HashSet<Form>();
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in new ArrayList(Application.OpenForms))
@@ -189,6 +190,10 @@ namespace H7601DK.Tests
 					{
 						messages.Add((string)f.GetType().GetField("msgbox_text", flags).GetValue(f));
 						f.Close();
+					}
+					else if (answers != null && answers.ContainsKey(f.GetType().Name) && f.Visible && answered.Add(f))
+					{
+						answers[f.GetType().Name](f);
 					}
 					else if (f.GetType() == typeof(Form) && inputs.Count > 0)
 					{
@@ -243,6 +248,7 @@ namespace H7601DK.Tests
 		public readonly Queue<string> Files = new Queue<string>();
 		public readonly Queue<string> Inputs = new Queue<string>();
 		public readonly List<string> Dialogs = new List<string>();
+		public readonly Dictionary<string, Action<Form>> Answers = new Dictionary<string, Action<Form>>();
 		public Exception Error;
 
 		public string Line => Screen.CntFP.mcntFPstrMsg;

@@ -1,6 +1,7 @@
 #!/bin/bash
 # Builds the program and its tests, starts a private PostgreSQL (port 55432, data under /tmp)
-# unless one already runs there, then runs the tests under Xvfb with xunit's console runner.
+# unless one already runs there and, as root, the stand-in printer (stubs/printer.sh), then runs
+# the tests under Xvfb with xunit's console runner.
 set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
@@ -13,6 +14,7 @@ if ! $AS $PGBIN/pg_ctl -D "$PGDATA" status >/dev/null 2>&1; then
 	$AS $PGBIN/initdb -D "$PGDATA" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >/dev/null
 	$AS $PGBIN/pg_ctl -D "$PGDATA" -o "-p $H7601DK_PGPORT -k /tmp" -l "$PGDATA/log" -w start >/dev/null
 fi
+[ "$(id -u)" = 0 ] && sh stubs/printer.sh
 dotnet build tests/H7601DK.Tests.csproj -c Release -nologo -v q
 OUT=tests/bin/Release/net48
 cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3/tools/net48/* $OUT/
