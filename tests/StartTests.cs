@@ -120,9 +120,13 @@ namespace H7601DK.Tests
 				s.Type(s.Screen.txt日付From, "2026/13/45");
 				Assert.True(s.Screen.mblnERR_On);
 				Assert.Equal(ModH7601DK_Main.gudt項目Data[3].mstrMemo1.Trim(), s.Line.Trim());
-				s.Type(s.Screen.txt日付From, "2026/12/10");
+				s.Type(s.Screen.txt日付From, "20261210");
 				Assert.False(s.Screen.mblnERR_On);
 				Assert.Equal("", s.Line.Trim());
+				Assert.Equal("2026/12/10", s.Screen.txt日付From.Text);
+				// a store box holds at most its 5 bytes
+				s.Screen.txt店舗To.Text = "123456";
+				Assert.Equal("99999", s.Screen.txt店舗To.Text);
 				s.Key(Keys.F1);
 			});
 		}
