@@ -27,7 +27,7 @@ namespace H7601DK
 		public static clsMaster.mclsMaster gobjSiire = new clsMaster.mclsMaster();      // 仕入先
 		public static clsMaster.mclsMaster gobjMaker = new clsMaster.mclsMaster();      // メーカー
 		public static clsMaster.mclsMaster gobjSyohn = new clsMaster.mclsMaster();      // 商品
-		public static clsMaster.mclsMaster gobjKmf = new clsMaster.mclsMaster();        // 構成
+		public static clsMaster.mclsMaster gobjKmf = new clsMaster.mclsMaster();
 		public static clsMaster.mclsMaster gobjClass = new clsMaster.mclsMaster();      // クラス
 		public static clsMaster.mclsMaster gobjRegmf = new clsMaster.mclsMaster();      // レジ
 
