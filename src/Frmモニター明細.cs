@@ -11,19 +11,6 @@ namespace Frmモニター明細
 	/// <remarks>ShowDialog のたびに URTZM（テーブル 34）の明細を読んで gdtbOutTableM を作り直し、自分で閉じる。</remarks>
 	public class mFrmモニター明細 : Frm取得.mFrm取得
 	{
-		public struct Para基本
-		{
-			public int intGroup;
-			public bool blnWhereFlag;
-			public long lngFrom;
-			public long lngTo;
-		}
-
-		public struct Para取得
-		{
-			public bool blnGetFlag;
-		}
-
 		public NpgsqlConnection gcnnMate;
 		public int gintBaraType;
 		public int gintTABLE;

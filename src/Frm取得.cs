@@ -13,6 +13,25 @@ namespace Frm取得
 	/// </summary>
 	public abstract class mFrm取得 : Form
 	{
+		/// <summary>
+		/// 基本パラメータ（[1] = 日付範囲）
+		/// </summary>
+		public struct Para基本
+		{
+			public int intGroup;
+			public bool blnWhereFlag;
+			public long lngFrom;
+			public long lngTo;
+		}
+
+		/// <summary>
+		/// 取得項目パラメータ
+		/// </summary>
+		public struct Para取得
+		{
+			public bool blnGetFlag;
+		}
+
 		public bool gblnCancel;
 
 		private Label lbl処理 = new Label();

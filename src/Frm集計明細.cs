@@ -10,19 +10,6 @@ namespace Frm集計明細
 	/// <remarks>ShowDialog のたびに YOSAN を集計して gudtOutTable_1 を作り直し、自分で閉じる。</remarks>
 	public class mFrm集計明細 : Frm取得.mFrm取得
 	{
-		public struct Para基本
-		{
-			public int intGroup;
-			public bool blnWhereFlag;
-			public long lngFrom;
-			public long lngTo;
-		}
-
-		public struct Para取得
-		{
-			public bool blnGetFlag;
-		}
-
 		public NpgsqlConnection gcnnMate;
 		public int gintDataTableNo;
 		public int gintBaraType;

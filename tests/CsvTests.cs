@@ -48,6 +48,15 @@ namespace H7601DK.Tests
 			return File.Exists(file) ? File.ReadAllLines(file, Harness.Sjis) : null;
 		}
 
+		/// <summary>The CSV of date in a run of its own with the shipped settings.</summary>
+		static string[] RunCsv(string date, string name)
+		{
+			Harness.Settings();
+			string[] lines = null;
+			Harness.Run(s => { lines = Csv(date, s, Path.Combine(Harness.Work, name)); s.Key(Keys.F1); });
+			return lines;
+		}
+
 		[Fact]
 		public void F8_writes_three_lines_a_store_then_the_subtotal_the_new_store_and_the_total()
 		{
@@ -146,9 +155,7 @@ namespace H7601DK.Tests
 					(1, 10, 20261210, 1, 1, 1, 1, 1, 500, 0, 0, 1),
 					(1, 10, 20251210, 1, 1, 1, 1, 1, 100, 100, 0, 1)",
 			}).ToArray());
-			Harness.Settings();
-			string[] lines = null;
-			Harness.Run(s => { lines = Csv("2026/12/10", s, Path.Combine(Harness.Work, "ps.csv")); s.Key(Keys.F1); });
+			string[] lines = RunCsv("2026/12/10", "ps.csv");
 			var day = lines[4].Split(',');
 			Assert.Equal(new[] { "2299", "900", "899" }, new[] { day[5], day[7], day[9] });
 		}
@@ -170,9 +177,7 @@ namespace H7601DK.Tests
 					(1, 10, 20261210, 1, 7, 1, 1, 0, 0, 0, 0, 94),
 					(1, 10, 20251210, 1, 1, 1, 1, 1, 100, 100, 0, 1)",
 			}).ToArray());
-			Harness.Settings();
-			string[] lines = null;
-			Harness.Run(s => { lines = Csv("2026/12/10", s, Path.Combine(Harness.Work, "kyaku.csv")); s.Key(Keys.F1); });
+			string[] lines = RunCsv("2026/12/10", "kyaku.csv");
 			// sales 1 + 0 (only BKUBN2 1) + 2 (two registers) - 1 (return) - 2 (93) + 0 (93, BKUBN2 1) + 2 (94) = 2
 			// items 2 + 0 + 2 - 1 = 3; sales without 93/94 and department 20: 200 + 200 - 100 = 300
 			var day = lines[4].Split(',');
@@ -197,9 +202,7 @@ namespace H7601DK.Tests
 					(2, 10, 20260115, 1, 1, 1, 1, 1, 5, 5, 0, 1),
 					(2, 10, 20251226, 1, 1, 1, 1, 1, 5, 5, 0, 1)",
 			}).ToArray());
-			Harness.Settings();
-			string[] lines = null;
-			Harness.Run(s => { lines = Csv("2026/12/25", s, Path.Combine(Harness.Work, "window.csv")); s.Key(Keys.F1); });
+			string[] lines = RunCsv("2026/12/25", "window.csv");
 			// day 12/25; seven days 12/19–12/25; month with 締日 20: 12/21–12/25, last year's likewise.
 			// Store 2 sold in last year's closing month (2025/12/21–2026/01/20), so it is no new store.
 			var rows = lines.Skip(4).Select(l => l.Split(',')).ToArray();
@@ -220,9 +223,7 @@ namespace H7601DK.Tests
 					(1, 10, 20251210, 1, 1, 1, 1, 1, 100, 100, 0, 1),
 					(2, 10, 20251210, 1, 1, 1, 1, 1, 100, 100, 0, 1)",
 			}).ToArray());
-			Harness.Settings();
-			string[] lines = null;
-			Harness.Run(s => { lines = Csv("2026/12/10", s, Path.Combine(Harness.Work, "margin.csv")); s.Key(Keys.F1); });
+			string[] lines = RunCsv("2026/12/10", "margin.csv");
 			var day = lines[4].Split(',');
 			Assert.Equal(new[] { "0", "400", "0.00" }, new[] { day[5], day[11], day[12] });
 		}

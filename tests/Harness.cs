@@ -277,16 +277,15 @@ namespace H7601DK.Tests
 		{
 			var messages = new List<string>();
 			var watcher = Harness.Watch(messages, new Queue<string>(), new Queue<string>());
-			Application.Idle += (s, e) =>
+			Action print = () =>
 			{
-				foreach (string m in messages)
-				{
-					Console.WriteLine("MSG: " + m);
-				}
+				messages.ForEach(m => Console.WriteLine("MSG: " + m));
 				messages.Clear();
 			};
-			AppDomain.CurrentDomain.ProcessExit += (s, e) => messages.ForEach(m => Console.WriteLine("MSG: " + m));
+			// the program may end itself (ProjectData.EndApp) before Main returns
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => print();
 			mFrmH7601DK.Main();
+			print();
 			Console.WriteLine("END");
 		}
 	}
