@@ -3273,8 +3273,9 @@ namespace H7601DK
 			ModH7601DK_Main.gblnItemTenpo = mFrmプリント範囲V.chk1_1.Checked;
 			ModH7601DK_Main.gblnAllTenpo = mFrmプリント範囲V.chk1_2.Checked;
 
-			// The three tables are cleared first so that a second run does not add onto the
-			// figures of the first.
+			// The three tables and the row count are cleared first so that a second run does not
+			// add onto the figures of the first, nor a cancelled run output from the first's count.
+			mdecRec_Cnt = 0;
 			ModH7601DK_Main.gdtbMain.Clear();
 			ModH7601DK_Main.gdtbTotal.Clear();
 			ModH7601DK_Main.gdtbWork.Clear();

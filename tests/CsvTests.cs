@@ -132,6 +132,9 @@ namespace H7601DK.Tests
 			string file = Path.Combine(Harness.Work, "cancel.csv");
 			Harness.Run(s =>
 			{
+				// A run that went through first leaves no count behind for the cancelled one.
+				Assert.NotNull(Csv("2026/12/10", s, file));
+				s.Dialogs.Clear();
 				var query = ModH7601DK_Main.gFrmモニター明細;
 				EventHandler cancel = (o, e) => query.BeginInvoke((Action)(() => query.Controls.OfType<Button>().Single(b => b.Text == "中止").PerformClick()));
 				query.VisibleChanged += cancel;
@@ -139,7 +142,6 @@ namespace H7601DK.Tests
 				query.VisibleChanged -= cancel;
 				Assert.Empty(s.Dialogs);
 				Assert.True(s.Screen.Visible);
-				Assert.NotNull(Csv("2026/12/10", s, file));
 				s.Key(Keys.F1);
 			});
 		}
