@@ -86,7 +86,7 @@ namespace Frmプリント範囲
 		/// </summary>
 		public struct Command項目
 		{
-			public string mstrConnand;
+			public string mstrCommand;
 		}
 
 		public event Action Frmプリント範囲_ShownGo;

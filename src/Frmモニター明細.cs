@@ -14,7 +14,7 @@ namespace Frmモニター明細
 		public NpgsqlConnection gcnnMate;
 		public int gintBaraType;
 		public int gintTABLE;
-		public bool gblnGeT明細;
+		public bool gblnGet明細;
 		public bool gblnGet合計;
 		public bool gblnFrmDisp;
 		public bool gblnSort;
@@ -38,7 +38,7 @@ namespace Frmモニター明細
 		{
 			gintBaraType = 0;
 			gintTABLE = 0;
-			gblnGeT明細 = false;
+			gblnGet明細 = false;
 			gblnGet合計 = false;
 			gblnFrmDisp = false;
 			gblnSort = false;

@@ -479,21 +479,21 @@ namespace H7601DK
 
 				// The first command-line field picks which option of radio group 2 is checked. An
 				// empty, non-numeric, zero or out-of-range value falls back to option 6.
-				if (Operators.CompareString(ModH7601DK_Main.gudtCommandData[1].mstrConnand, "", false) == 0)
+				if (Operators.CompareString(ModH7601DK_Main.gudtCommandData[1].mstrCommand, "", false) == 0)
 				{
 					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
 				}
-				else if (!Information.IsNumeric(ModH7601DK_Main.gudtCommandData[1].mstrConnand))
+				else if (!Information.IsNumeric(ModH7601DK_Main.gudtCommandData[1].mstrCommand))
 				{
 					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
 				}
-				else if (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrConnand) == 0)
+				else if (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrCommand) == 0)
 				{
 					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
 				}
 				else
 				{
-					switch (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrConnand))
+					switch (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrCommand))
 					{
 						case 1:
 							mFrmプリント範囲V[2].mblnchkNm1_Chk = true;
@@ -766,19 +766,19 @@ namespace H7601DK
 				switch (intI)
 				{
 					case 0:     // No          No表示
-						ModH7601DK_Main.gudtCommandData[1].mstrConnand = strData[0];
+						ModH7601DK_Main.gudtCommandData[1].mstrCommand = strData[0];
 						break;
 					case 1:     // 日付         日付
-						ModH7601DK_Main.gudtCommandData[2].mstrConnand = strData[1];
+						ModH7601DK_Main.gudtCommandData[2].mstrCommand = strData[1];
 						break;
 					case 2:     // No          日付
-						ModH7601DK_Main.gudtCommandData[3].mstrConnand = strData[2];
+						ModH7601DK_Main.gudtCommandData[3].mstrCommand = strData[2];
 						break;
 					case 3:     // ﾊﾟﾗﾒｰﾀ        最大値
-						ModH7601DK_Main.gudtCommandData[4].mstrConnand = strData[3];
+						ModH7601DK_Main.gudtCommandData[4].mstrCommand = strData[3];
 						break;
 					case 4:     // 明細ｾｯﾄ        明細ｾｯﾄ
-						ModH7601DK_Main.gudtCommandData[5].mstrConnand = strData[4];
+						ModH7601DK_Main.gudtCommandData[5].mstrCommand = strData[4];
 						break;
 					default:
 						break;
@@ -1098,7 +1098,7 @@ namespace H7601DK
 			mFrmモニター明細_C.subPara_new();
 			mFrmモニター明細_C.gintBaraType = 0;
 			mFrmモニター明細_C.gintTABLE = 34;
-			mFrmモニター明細_C.gblnGeT明細 = true;
+			mFrmモニター明細_C.gblnGet明細 = true;
 			mFrmモニター明細_C.gblnGet合計 = false;
 			mFrmモニター明細_C.gblnFrmDisp = true;
 			mFrmモニター明細_C.gblnSort = false;
@@ -1143,7 +1143,7 @@ namespace H7601DK
 			mFrmモニター明細_C.subPara_new();
 			mFrmモニター明細_C.gintBaraType = 0;
 			mFrmモニター明細_C.gintTABLE = 34;
-			mFrmモニター明細_C.gblnGeT明細 = true;
+			mFrmモニター明細_C.gblnGet明細 = true;
 			mFrmモニター明細_C.gblnGet合計 = false;
 			mFrmモニター明細_C.gblnFrmDisp = true;
 			mFrmモニター明細_C.gblnSort = false;
@@ -1188,7 +1188,7 @@ namespace H7601DK
 			mFrmモニター明細_C.subPara_new();
 			mFrmモニター明細_C.gintBaraType = 0;
 			mFrmモニター明細_C.gintTABLE = 34;
-			mFrmモニター明細_C.gblnGeT明細 = true;
+			mFrmモニター明細_C.gblnGet明細 = true;
 			mFrmモニター明細_C.gblnGet合計 = false;
 			mFrmモニター明細_C.gblnFrmDisp = true;
 			mFrmモニター明細_C.gblnSort = false;
@@ -2899,13 +2899,13 @@ namespace H7601DK
 		/// 取得テーブル データ　集計テーブルへ移動
 		/// </summary>
 		/// <remarks></remarks>
-		private void subRowData_Syori(int intTYpe, DataRow dROW)
+		private void subRowData_Syori(int intType, DataRow dROW)
 		{
 			object[] Intkey = new object[1];
 			object[] Intkey2 = new object[1];
 
 			ModH7601DK_Main.gItemData.intTENPO = Conversions.ToInteger(dROW["GTENPO"]);
-			if (intTYpe < 4)
+			if (intType < 4)
 			{
 				ModH7601DK_Main.gItemData.decKosu = Conversions.ToDecimal(dROW["URIALL_KOSU"]);
 				ModH7601DK_Main.gItemData.decDkei = Conversions.ToDecimal(dROW["URIALL_DKEI"]);
@@ -2917,11 +2917,11 @@ namespace H7601DK
 			DataRow rowM = ModH7601DK_Main.gdtbMain.Rows.Find(Intkey);
 			if (rowM == null)
 			{
-				subMain_Insert(intTYpe);
+				subMain_Insert(intType);
 			}
 			else
 			{
-				subMain_Update(intTYpe, rowM);
+				subMain_Update(intType, rowM);
 			}
 
 			ModH7601DK_Main.gItemData.intTENPO = 99999;
@@ -2929,11 +2929,11 @@ namespace H7601DK
 			DataRow rowT = ModH7601DK_Main.gdtbTotal.Rows.Find(Intkey2);
 			if (rowT == null)
 			{
-				subTotal_Insert(intTYpe);
+				subTotal_Insert(intType);
 			}
 			else
 			{
-				subTotal_Update(intTYpe, rowT);
+				subTotal_Update(intType, rowT);
 			}
 		}
 
@@ -3552,7 +3552,7 @@ namespace H7601DK
 			mFrmモニター明細_C.subPara_new();
 			mFrmモニター明細_C.gintBaraType = 0;
 			mFrmモニター明細_C.gintTABLE = 34;
-			mFrmモニター明細_C.gblnGeT明細 = true;
+			mFrmモニター明細_C.gblnGet明細 = true;
 			mFrmモニター明細_C.gblnGet合計 = false;
 			mFrmモニター明細_C.gblnFrmDisp = true;
 			mFrmモニター明細_C.gblnSort = false;

@@ -106,7 +106,7 @@ namespace H7601DK.Tests
 					var radio = Find<RadioButton>(s.Screen, option);
 					Assert.True(radio.Visible && radio.Checked, command);
 					s.Key(Keys.F1);
-				}, host => ModH7601DK_Main.gudtCommandData[1].mstrConnand = command);
+				}, host => ModH7601DK_Main.gudtCommandData[1].mstrCommand = command);
 			}
 		}
 
