@@ -567,7 +567,6 @@ namespace H7601DK
 				catch (Exception ex)
 				{
 					Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-					Exception exc = ex;
 					clsCommDB.mclsCommDB mobj共通 = ModH7601DK_Main.gobjCommDB;
 					if (mobj共通.FncGET_MSG(90, 90))
 					{
@@ -3255,7 +3254,6 @@ namespace H7601DK
 			string strSORT = " T_FLAG , TENPO ";
 			DataTable dtbNEW;
 			DataView dtvNEW;
-			DataRowView dRowV;
 
 			Frmプリント範囲.mFrmプリント範囲 mFrmプリント範囲V = ModH7601DK_Main.gFrmプリント範囲;
 
@@ -3463,9 +3461,8 @@ namespace H7601DK
 				dtbNEW = ModH7601DK_Main.gdtbMain.Clone();
 				dtvNEW.Sort = strSORT;
 
-				foreach (DataRowView tempLoopVar_dRowV in dtvNEW)
+				foreach (DataRowView dRowV in dtvNEW)
 				{
-					dRowV = tempLoopVar_dRowV;
 					dtbNEW.ImportRow(dRowV.Row);
 				}
 
