@@ -471,9 +471,9 @@ namespace H7601DK
 		{
 			// This reads the shared radio-box array, so setting flags here changes what the range
 			// form shows.
-			Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[] mFrmプリント範囲V = ModH7601DK_Main.gFrmプリント範囲.gudtラジオボックス項目Data;
+			Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[] wラジオボックス項目Data = ModH7601DK_Main.gFrmプリント範囲.gudtラジオボックス項目Data;
 
-			if (mFrmプリント範囲V[2].mintFlag == 1)
+			if (wラジオボックス項目Data[2].mintFlag == 1)
 			{
 
 
@@ -481,40 +481,40 @@ namespace H7601DK
 				// empty, non-numeric, zero or out-of-range value falls back to option 6.
 				if (Operators.CompareString(ModH7601DK_Main.gudtCommandData[1].mstrCommand, "", false) == 0)
 				{
-					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
+					wラジオボックス項目Data[2].mblnchkNm6_Chk = true;
 				}
 				else if (!Information.IsNumeric(ModH7601DK_Main.gudtCommandData[1].mstrCommand))
 				{
-					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
+					wラジオボックス項目Data[2].mblnchkNm6_Chk = true;
 				}
 				else if (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrCommand) == 0)
 				{
-					mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
+					wラジオボックス項目Data[2].mblnchkNm6_Chk = true;
 				}
 				else
 				{
 					switch (Conversions.ToInteger(ModH7601DK_Main.gudtCommandData[1].mstrCommand))
 					{
 						case 1:
-							mFrmプリント範囲V[2].mblnchkNm1_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm1_Chk = true;
 							break;
 						case 2:
-							mFrmプリント範囲V[2].mblnchkNm2_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm2_Chk = true;
 							break;
 						case 3:
-							mFrmプリント範囲V[2].mblnchkNm3_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm3_Chk = true;
 							break;
 						case 4:
-							mFrmプリント範囲V[2].mblnchkNm4_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm4_Chk = true;
 							break;
 						case 5:
-							mFrmプリント範囲V[2].mblnchkNm5_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm5_Chk = true;
 							break;
 						case 6:
-							mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm6_Chk = true;
 							break;
 						default:
-							mFrmプリント範囲V[2].mblnchkNm6_Chk = true;
+							wラジオボックス項目Data[2].mblnchkNm6_Chk = true;
 							break;
 					}
 				}
@@ -794,39 +794,39 @@ namespace H7601DK
 		{
 			// This writes through a ref into the shared array, so the global entry changes
 			// directly and not a copy.
-			ref ModH7601DK_Main.帳票ヘッダー項目 帳票ヘッダー項目ZZ = ref ModH7601DK_Main.gudt帳票ヘッダー項目Data[intI];
+			ref ModH7601DK_Main.帳票ヘッダー項目 w帳票ヘッダー項目 = ref ModH7601DK_Main.gudt帳票ヘッダー項目Data[intI];
 
-			帳票ヘッダー項目ZZ.mstrHeaderNm1 = strData[1];
-			帳票ヘッダー項目ZZ.mstrHeaderNm2 = strData[2];
-			帳票ヘッダー項目ZZ.mstrHeaderNm3 = strData[3];
-			帳票ヘッダー項目ZZ.mstrHeaderNm4 = strData[4];
-			帳票ヘッダー項目ZZ.mstrHeaderNm5 = strData[5];
-			帳票ヘッダー項目ZZ.mstrHeaderNm6 = strData[6];
-			帳票ヘッダー項目ZZ.mstrHeaderNm7 = strData[7];
-			帳票ヘッダー項目ZZ.mstrHeaderNm8 = strData[8];
-			帳票ヘッダー項目ZZ.mstrHeaderNm9 = strData[9];
-			帳票ヘッダー項目ZZ.mstrHeaderNm10 = strData[10];
-			帳票ヘッダー項目ZZ.mstrHeaderNm11 = strData[11];
-			帳票ヘッダー項目ZZ.mstrHeaderNm12 = strData[12];
-			帳票ヘッダー項目ZZ.mstrHeaderNm13 = strData[13];
-			帳票ヘッダー項目ZZ.mstrHeaderNm14 = strData[14];
-			帳票ヘッダー項目ZZ.mstrHeaderNm15 = strData[15];
-			帳票ヘッダー項目ZZ.mstrHeaderNm16 = strData[16];
+			w帳票ヘッダー項目.mstrHeaderNm1 = strData[1];
+			w帳票ヘッダー項目.mstrHeaderNm2 = strData[2];
+			w帳票ヘッダー項目.mstrHeaderNm3 = strData[3];
+			w帳票ヘッダー項目.mstrHeaderNm4 = strData[4];
+			w帳票ヘッダー項目.mstrHeaderNm5 = strData[5];
+			w帳票ヘッダー項目.mstrHeaderNm6 = strData[6];
+			w帳票ヘッダー項目.mstrHeaderNm7 = strData[7];
+			w帳票ヘッダー項目.mstrHeaderNm8 = strData[8];
+			w帳票ヘッダー項目.mstrHeaderNm9 = strData[9];
+			w帳票ヘッダー項目.mstrHeaderNm10 = strData[10];
+			w帳票ヘッダー項目.mstrHeaderNm11 = strData[11];
+			w帳票ヘッダー項目.mstrHeaderNm12 = strData[12];
+			w帳票ヘッダー項目.mstrHeaderNm13 = strData[13];
+			w帳票ヘッダー項目.mstrHeaderNm14 = strData[14];
+			w帳票ヘッダー項目.mstrHeaderNm15 = strData[15];
+			w帳票ヘッダー項目.mstrHeaderNm16 = strData[16];
 
-			帳票ヘッダー項目ZZ.mstrHeaderNm17 = strData[17];
-			帳票ヘッダー項目ZZ.mstrHeaderNm18 = strData[18];
-			帳票ヘッダー項目ZZ.mstrHeaderNm19 = strData[19];
-			帳票ヘッダー項目ZZ.mstrHeaderNm20 = strData[20];
-			帳票ヘッダー項目ZZ.mstrHeaderNm21 = strData[21];
-			帳票ヘッダー項目ZZ.mstrHeaderNm22 = strData[22];
-			帳票ヘッダー項目ZZ.mstrHeaderNm23 = strData[23];
-			帳票ヘッダー項目ZZ.mstrHeaderNm24 = strData[24];
-			帳票ヘッダー項目ZZ.mstrHeaderNm25 = strData[25];
-			帳票ヘッダー項目ZZ.mstrHeaderNm26 = strData[26];
-			帳票ヘッダー項目ZZ.mstrHeaderNm27 = strData[27];
-			帳票ヘッダー項目ZZ.mstrHeaderNm28 = strData[28];
-			帳票ヘッダー項目ZZ.mstrHeaderNm29 = strData[29];
-			帳票ヘッダー項目ZZ.mstrHeaderNm30 = strData[30];
+			w帳票ヘッダー項目.mstrHeaderNm17 = strData[17];
+			w帳票ヘッダー項目.mstrHeaderNm18 = strData[18];
+			w帳票ヘッダー項目.mstrHeaderNm19 = strData[19];
+			w帳票ヘッダー項目.mstrHeaderNm20 = strData[20];
+			w帳票ヘッダー項目.mstrHeaderNm21 = strData[21];
+			w帳票ヘッダー項目.mstrHeaderNm22 = strData[22];
+			w帳票ヘッダー項目.mstrHeaderNm23 = strData[23];
+			w帳票ヘッダー項目.mstrHeaderNm24 = strData[24];
+			w帳票ヘッダー項目.mstrHeaderNm25 = strData[25];
+			w帳票ヘッダー項目.mstrHeaderNm26 = strData[26];
+			w帳票ヘッダー項目.mstrHeaderNm27 = strData[27];
+			w帳票ヘッダー項目.mstrHeaderNm28 = strData[28];
+			w帳票ヘッダー項目.mstrHeaderNm29 = strData[29];
+			w帳票ヘッダー項目.mstrHeaderNm30 = strData[30];
 		}
 
 		/// <summary>
@@ -836,70 +836,70 @@ namespace H7601DK
 		private void subチェックボックス定義変換処理(string[] strData, int intI)
 		{
 
-			ref Frmプリント範囲.mFrmプリント範囲.チェックボックス項目 チェックボックス項目ZZ = ref ModH7601DK_Main.gudtチェックボックス項目Data[intI];
+			ref Frmプリント範囲.mFrmプリント範囲.チェックボックス項目 wチェックボックス項目 = ref ModH7601DK_Main.gudtチェックボックス項目Data[intI];
 
 
-			チェックボックス項目ZZ.mintFlag = Conversions.ToInteger(strData[1]);
-			チェックボックス項目ZZ.mstrGbxNm = strData[2];
-			チェックボックス項目ZZ.mintLocationX = Conversions.ToInteger(strData[3]);
-			チェックボックス項目ZZ.mintLocationY = Conversions.ToInteger(strData[4]);
-			チェックボックス項目ZZ.mintSizeWidth = Conversions.ToInteger(strData[5]);
-			チェックボックス項目ZZ.mintSizeHeight = Conversions.ToInteger(strData[6]);
+			wチェックボックス項目.mintFlag = Conversions.ToInteger(strData[1]);
+			wチェックボックス項目.mstrGbxNm = strData[2];
+			wチェックボックス項目.mintLocationX = Conversions.ToInteger(strData[3]);
+			wチェックボックス項目.mintLocationY = Conversions.ToInteger(strData[4]);
+			wチェックボックス項目.mintSizeWidth = Conversions.ToInteger(strData[5]);
+			wチェックボックス項目.mintSizeHeight = Conversions.ToInteger(strData[6]);
 
-			チェックボックス項目ZZ.mblnchkNm1Flag = Conversions.ToBoolean(strData[7]);
-			チェックボックス項目ZZ.mintchkNm1_X = Conversions.ToInteger(strData[8]);
-			チェックボックス項目ZZ.mintchkNm1_Y = Conversions.ToInteger(strData[9]);
-			チェックボックス項目ZZ.mstrchkNm1 = strData[10];
+			wチェックボックス項目.mblnchkNm1Flag = Conversions.ToBoolean(strData[7]);
+			wチェックボックス項目.mintchkNm1_X = Conversions.ToInteger(strData[8]);
+			wチェックボックス項目.mintchkNm1_Y = Conversions.ToInteger(strData[9]);
+			wチェックボックス項目.mstrchkNm1 = strData[10];
 
-			チェックボックス項目ZZ.mblnchkNm2Flag = Conversions.ToBoolean(strData[11]);
-			チェックボックス項目ZZ.mintchkNm2_X = Conversions.ToInteger(strData[12]);
-			チェックボックス項目ZZ.mintchkNm2_Y = Conversions.ToInteger(strData[13]);
-			チェックボックス項目ZZ.mstrchkNm2 = strData[14];
+			wチェックボックス項目.mblnchkNm2Flag = Conversions.ToBoolean(strData[11]);
+			wチェックボックス項目.mintchkNm2_X = Conversions.ToInteger(strData[12]);
+			wチェックボックス項目.mintchkNm2_Y = Conversions.ToInteger(strData[13]);
+			wチェックボックス項目.mstrchkNm2 = strData[14];
 
-			チェックボックス項目ZZ.mblnchkNm3Flag = Conversions.ToBoolean(strData[15]);
-			チェックボックス項目ZZ.mintchkNm3_X = Conversions.ToInteger(strData[16]);
-			チェックボックス項目ZZ.mintchkNm3_Y = Conversions.ToInteger(strData[17]);
-			チェックボックス項目ZZ.mstrchkNm3 = strData[18];
+			wチェックボックス項目.mblnchkNm3Flag = Conversions.ToBoolean(strData[15]);
+			wチェックボックス項目.mintchkNm3_X = Conversions.ToInteger(strData[16]);
+			wチェックボックス項目.mintchkNm3_Y = Conversions.ToInteger(strData[17]);
+			wチェックボックス項目.mstrchkNm3 = strData[18];
 
-			チェックボックス項目ZZ.mblnchkNm4Flag = Conversions.ToBoolean(strData[19]);
-			チェックボックス項目ZZ.mintchkNm4_X = Conversions.ToInteger(strData[20]);
-			チェックボックス項目ZZ.mintchkNm4_Y = Conversions.ToInteger(strData[21]);
-			チェックボックス項目ZZ.mstrchkNm4 = strData[22];
+			wチェックボックス項目.mblnchkNm4Flag = Conversions.ToBoolean(strData[19]);
+			wチェックボックス項目.mintchkNm4_X = Conversions.ToInteger(strData[20]);
+			wチェックボックス項目.mintchkNm4_Y = Conversions.ToInteger(strData[21]);
+			wチェックボックス項目.mstrchkNm4 = strData[22];
 
-			チェックボックス項目ZZ.mblnchkNm5Flag = Conversions.ToBoolean(strData[23]);
-			チェックボックス項目ZZ.mintchkNm5_X = Conversions.ToInteger(strData[24]);
-			チェックボックス項目ZZ.mintchkNm5_Y = Conversions.ToInteger(strData[25]);
-			チェックボックス項目ZZ.mstrchkNm5 = strData[26];
+			wチェックボックス項目.mblnchkNm5Flag = Conversions.ToBoolean(strData[23]);
+			wチェックボックス項目.mintchkNm5_X = Conversions.ToInteger(strData[24]);
+			wチェックボックス項目.mintchkNm5_Y = Conversions.ToInteger(strData[25]);
+			wチェックボックス項目.mstrchkNm5 = strData[26];
 
-			チェックボックス項目ZZ.mblnchkNm6Flag = Conversions.ToBoolean(strData[27]);
-			チェックボックス項目ZZ.mintchkNm6_X = Conversions.ToInteger(strData[28]);
-			チェックボックス項目ZZ.mintchkNm6_Y = Conversions.ToInteger(strData[29]);
-			チェックボックス項目ZZ.mstrchkNm6 = strData[30];
+			wチェックボックス項目.mblnchkNm6Flag = Conversions.ToBoolean(strData[27]);
+			wチェックボックス項目.mintchkNm6_X = Conversions.ToInteger(strData[28]);
+			wチェックボックス項目.mintchkNm6_Y = Conversions.ToInteger(strData[29]);
+			wチェックボックス項目.mstrchkNm6 = strData[30];
 
 			//項目表示
 			if (Conversions.ToInteger(strData[7]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm1_Chk = true;
+				wチェックボックス項目.mblnchkNm1_Chk = true;
 			}
 			if (Conversions.ToInteger(strData[11]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm2_Chk = true;
+				wチェックボックス項目.mblnchkNm2_Chk = true;
 			}
 			if (Conversions.ToInteger(strData[15]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm3_Chk = true;
+				wチェックボックス項目.mblnchkNm3_Chk = true;
 			}
 			if (Conversions.ToInteger(strData[19]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm4_Chk = true;
+				wチェックボックス項目.mblnchkNm4_Chk = true;
 			}
 			if (Conversions.ToInteger(strData[23]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm5_Chk = true;
+				wチェックボックス項目.mblnchkNm5_Chk = true;
 			}
 			if (Conversions.ToInteger(strData[27]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm6_Chk = true;
+				wチェックボックス項目.mblnchkNm6_Chk = true;
 			}
 
 		}
@@ -910,70 +910,70 @@ namespace H7601DK
 		/// <param name="strData">XMLファイル読込情報</param>
 		private void subラジオボックス定義変換処理(string[] strData, int intI)
 		{
-			ref Frmプリント範囲.mFrmプリント範囲.チェックボックス項目 チェックボックス項目ZZ = ref ModH7601DK_Main.gudtラジオボックス項目Data[intI];
+			ref Frmプリント範囲.mFrmプリント範囲.チェックボックス項目 wチェックボックス項目 = ref ModH7601DK_Main.gudtラジオボックス項目Data[intI];
 
 
-			チェックボックス項目ZZ.mintFlag = Conversions.ToInteger(strData[1]);
-			チェックボックス項目ZZ.mstrGbxNm = strData[2];
-			チェックボックス項目ZZ.mintLocationX = Conversions.ToInteger(strData[3]);
-			チェックボックス項目ZZ.mintLocationY = Conversions.ToInteger(strData[4]);
-			チェックボックス項目ZZ.mintSizeWidth = Conversions.ToInteger(strData[5]);
-			チェックボックス項目ZZ.mintSizeHeight = Conversions.ToInteger(strData[6]);
+			wチェックボックス項目.mintFlag = Conversions.ToInteger(strData[1]);
+			wチェックボックス項目.mstrGbxNm = strData[2];
+			wチェックボックス項目.mintLocationX = Conversions.ToInteger(strData[3]);
+			wチェックボックス項目.mintLocationY = Conversions.ToInteger(strData[4]);
+			wチェックボックス項目.mintSizeWidth = Conversions.ToInteger(strData[5]);
+			wチェックボックス項目.mintSizeHeight = Conversions.ToInteger(strData[6]);
 
-			チェックボックス項目ZZ.mblnchkNm1Flag = Conversions.ToBoolean(strData[7]);
-			チェックボックス項目ZZ.mintchkNm1_X = Conversions.ToInteger(strData[8]);
-			チェックボックス項目ZZ.mintchkNm1_Y = Conversions.ToInteger(strData[9]);
-			チェックボックス項目ZZ.mstrchkNm1 = strData[10];
+			wチェックボックス項目.mblnchkNm1Flag = Conversions.ToBoolean(strData[7]);
+			wチェックボックス項目.mintchkNm1_X = Conversions.ToInteger(strData[8]);
+			wチェックボックス項目.mintchkNm1_Y = Conversions.ToInteger(strData[9]);
+			wチェックボックス項目.mstrchkNm1 = strData[10];
 
-			チェックボックス項目ZZ.mblnchkNm2Flag = Conversions.ToBoolean(strData[11]);
-			チェックボックス項目ZZ.mintchkNm2_X = Conversions.ToInteger(strData[12]);
-			チェックボックス項目ZZ.mintchkNm2_Y = Conversions.ToInteger(strData[13]);
-			チェックボックス項目ZZ.mstrchkNm2 = strData[14];
+			wチェックボックス項目.mblnchkNm2Flag = Conversions.ToBoolean(strData[11]);
+			wチェックボックス項目.mintchkNm2_X = Conversions.ToInteger(strData[12]);
+			wチェックボックス項目.mintchkNm2_Y = Conversions.ToInteger(strData[13]);
+			wチェックボックス項目.mstrchkNm2 = strData[14];
 
-			チェックボックス項目ZZ.mblnchkNm3Flag = Conversions.ToBoolean(strData[15]);
-			チェックボックス項目ZZ.mintchkNm3_X = Conversions.ToInteger(strData[16]);
-			チェックボックス項目ZZ.mintchkNm3_Y = Conversions.ToInteger(strData[17]);
-			チェックボックス項目ZZ.mstrchkNm3 = strData[18];
+			wチェックボックス項目.mblnchkNm3Flag = Conversions.ToBoolean(strData[15]);
+			wチェックボックス項目.mintchkNm3_X = Conversions.ToInteger(strData[16]);
+			wチェックボックス項目.mintchkNm3_Y = Conversions.ToInteger(strData[17]);
+			wチェックボックス項目.mstrchkNm3 = strData[18];
 
-			チェックボックス項目ZZ.mblnchkNm4Flag = Conversions.ToBoolean(strData[19]);
-			チェックボックス項目ZZ.mintchkNm4_X = Conversions.ToInteger(strData[20]);
-			チェックボックス項目ZZ.mintchkNm4_Y = Conversions.ToInteger(strData[21]);
-			チェックボックス項目ZZ.mstrchkNm4 = strData[22];
+			wチェックボックス項目.mblnchkNm4Flag = Conversions.ToBoolean(strData[19]);
+			wチェックボックス項目.mintchkNm4_X = Conversions.ToInteger(strData[20]);
+			wチェックボックス項目.mintchkNm4_Y = Conversions.ToInteger(strData[21]);
+			wチェックボックス項目.mstrchkNm4 = strData[22];
 
-			チェックボックス項目ZZ.mblnchkNm5Flag = Conversions.ToBoolean(strData[23]);
-			チェックボックス項目ZZ.mintchkNm5_X = Conversions.ToInteger(strData[24]);
-			チェックボックス項目ZZ.mintchkNm5_Y = Conversions.ToInteger(strData[25]);
-			チェックボックス項目ZZ.mstrchkNm5 = strData[26];
+			wチェックボックス項目.mblnchkNm5Flag = Conversions.ToBoolean(strData[23]);
+			wチェックボックス項目.mintchkNm5_X = Conversions.ToInteger(strData[24]);
+			wチェックボックス項目.mintchkNm5_Y = Conversions.ToInteger(strData[25]);
+			wチェックボックス項目.mstrchkNm5 = strData[26];
 
-			チェックボックス項目ZZ.mblnchkNm6Flag = Conversions.ToBoolean(strData[27]);
-			チェックボックス項目ZZ.mintchkNm6_X = Conversions.ToInteger(strData[28]);
-			チェックボックス項目ZZ.mintchkNm6_Y = Conversions.ToInteger(strData[29]);
-			チェックボックス項目ZZ.mstrchkNm6 = strData[30];
+			wチェックボックス項目.mblnchkNm6Flag = Conversions.ToBoolean(strData[27]);
+			wチェックボックス項目.mintchkNm6_X = Conversions.ToInteger(strData[28]);
+			wチェックボックス項目.mintchkNm6_Y = Conversions.ToInteger(strData[29]);
+			wチェックボックス項目.mstrchkNm6 = strData[30];
 
 			//項目表示
 			if (Conversions.ToInteger(strData[7]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm1_Chk = true;
+				wチェックボックス項目.mblnchkNm1_Chk = true;
 			}
 			else if (Conversions.ToInteger(strData[11]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm2_Chk = true;
+				wチェックボックス項目.mblnchkNm2_Chk = true;
 			}
 			else if (Conversions.ToInteger(strData[15]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm3_Chk = true;
+				wチェックボックス項目.mblnchkNm3_Chk = true;
 			}
 			else if (Conversions.ToInteger(strData[19]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm4_Chk = true;
+				wチェックボックス項目.mblnchkNm4_Chk = true;
 			}
 			else if (Conversions.ToInteger(strData[23]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm5_Chk = true;
+				wチェックボックス項目.mblnchkNm5_Chk = true;
 			}
 			else if (Conversions.ToInteger(strData[27]) == 2)
 			{
-				チェックボックス項目ZZ.mblnchkNm6_Chk = true;
+				wチェックボックス項目.mblnchkNm6_Chk = true;
 			}
 		}
 
@@ -984,26 +984,26 @@ namespace H7601DK
 		private void sub各項目定義変換処理(string[] strData, int intI)
 		{
 
-			ref Frmプリント範囲.mFrmプリント範囲.項目 項目ZZ = ref ModH7601DK_Main.gudt項目Data[intI];
+			ref Frmプリント範囲.mFrmプリント範囲.項目 w項目 = ref ModH7601DK_Main.gudt項目Data[intI];
 
-			項目ZZ.mstrName = strData[1];
-			項目ZZ.mintFlag = Conversions.ToInteger(strData[2]);
-			項目ZZ.mintKey = Conversions.ToInteger(strData[3]);
-			項目ZZ.mintPosX = Conversions.ToInteger(strData[4]);
-			項目ZZ.mintPosY = Conversions.ToInteger(strData[5]);
-			項目ZZ.mintIndex = Conversions.ToInteger(strData[6]);
-			項目ZZ.mintTabStop = Conversions.ToInteger(strData[7]);
-			項目ZZ.mintHome = Conversions.ToInteger(strData[8]);
-			項目ZZ.mintOrder = Conversions.ToInteger(strData[9]);
-			項目ZZ.mintNoteFlag = Conversions.ToInteger(strData[10]);
-			項目ZZ.mstrNoteContents = strData[11];
-			項目ZZ.mintToTxtFlag = Conversions.ToInteger(strData[12]);
-			項目ZZ.mlngInitFrom = Conversions.ToLong(strData[13]);
-			項目ZZ.mlngInitTo = Conversions.ToLong(strData[14]);
-			項目ZZ.mintNnsMaxByte = Conversions.ToInteger(strData[15]);
-			項目ZZ.mintCopyFlag = Conversions.ToInteger(strData[16]);
-			項目ZZ.mstrMemo1 = strData[17];
-			項目ZZ.mstrMemo2 = strData[18];
+			w項目.mstrName = strData[1];
+			w項目.mintFlag = Conversions.ToInteger(strData[2]);
+			w項目.mintKey = Conversions.ToInteger(strData[3]);
+			w項目.mintPosX = Conversions.ToInteger(strData[4]);
+			w項目.mintPosY = Conversions.ToInteger(strData[5]);
+			w項目.mintIndex = Conversions.ToInteger(strData[6]);
+			w項目.mintTabStop = Conversions.ToInteger(strData[7]);
+			w項目.mintHome = Conversions.ToInteger(strData[8]);
+			w項目.mintOrder = Conversions.ToInteger(strData[9]);
+			w項目.mintNoteFlag = Conversions.ToInteger(strData[10]);
+			w項目.mstrNoteContents = strData[11];
+			w項目.mintToTxtFlag = Conversions.ToInteger(strData[12]);
+			w項目.mlngInitFrom = Conversions.ToLong(strData[13]);
+			w項目.mlngInitTo = Conversions.ToLong(strData[14]);
+			w項目.mintNnsMaxByte = Conversions.ToInteger(strData[15]);
+			w項目.mintCopyFlag = Conversions.ToInteger(strData[16]);
+			w項目.mstrMemo1 = strData[17];
+			w項目.mstrMemo2 = strData[18];
 		}
 
 		// ------------印刷処理関数　↓
@@ -1790,26 +1790,26 @@ namespace H7601DK
 				// ヘッダ
 				int j = 1;
 				//************** 画面ヘッダー定義
-				ModH7601DK_Main.帳票ヘッダー項目 帳票ヘッダー項目ZZ = ModH7601DK_Main.gudt帳票ヘッダー項目Data[j];
+				ModH7601DK_Main.帳票ヘッダー項目 w帳票ヘッダー項目 = ModH7601DK_Main.gudt帳票ヘッダー項目Data[j];
 
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm1 + ",";      // 帳票ヘッダー１
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm2 + ",";      // 帳票ヘッダー２
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm1 + ",";      // 帳票ヘッダー１
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm2 + ",";      // 帳票ヘッダー２
 				// 空列
 				pstrData += ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm3 + ",";      // 帳票ヘッダー３
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm4 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm5 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm6 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm7 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm8 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm9 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm10 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm11 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm12 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm13 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm14 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm15 + ",";
-				pstrData += 帳票ヘッダー項目ZZ.mstrHeaderNm16 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm3 + ",";      // 帳票ヘッダー３
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm4 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm5 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm6 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm7 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm8 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm9 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm10 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm11 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm12 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm13 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm14 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm15 + ",";
+				pstrData += w帳票ヘッダー項目.mstrHeaderNm16 + ",";
 
 
 				if (ModH7601DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7601DK_Main.gstrPGMID, true, pstrData))
@@ -3592,21 +3592,21 @@ namespace H7601DK
 
 			for (intRow = 0; intRow <= ModH7601DK_Main.gdtbMain.Rows.Count - 1; intRow++)
 			{
-				DataRow dataRowVi = ModH7601DK_Main.gdtbMain.Rows[intRow];
+				DataRow dataRow = ModH7601DK_Main.gdtbMain.Rows[intRow];
 
 				// A store with no sales in that prior-year month is flagged 2 (new store) and left
 				// out of the subtotal. All other stores are flagged 0.
-				if (Conversions.ToInteger(dataRowVi["TENPO"]) == 99999)
+				if (Conversions.ToInteger(dataRow["TENPO"]) == 99999)
 				{
-					dataRowVi["T_FLAG"] = 3;
+					dataRow["T_FLAG"] = 3;
 				}
-				else if (decimal.Compare(Conversions.ToDecimal(dataRowVi["ZZ_URKEI"]), 0) == 0)
+				else if (decimal.Compare(Conversions.ToDecimal(dataRow["ZZ_URKEI"]), 0) == 0)
 				{
-					dataRowVi["T_FLAG"] = 2;
+					dataRow["T_FLAG"] = 2;
 				}
 				else
 				{
-					dataRowVi["T_FLAG"] = 0;
+					dataRow["T_FLAG"] = 0;
 				}
 			}
 
@@ -3616,9 +3616,9 @@ namespace H7601DK
 			// gdtbMain. Iterating the copy keeps the subtotal from summing itself.
 			for (intRow = 0; intRow <= ModH7601DK_Main.gdtbMain.Rows.Count - 1; intRow++)
 			{
-				DataRow dataRowVi = ModH7601DK_Main.gdtbMain.Rows[intRow];
+				DataRow dataRow = ModH7601DK_Main.gdtbMain.Rows[intRow];
 
-				dtbNEW.ImportRow(dataRowVi);
+				dtbNEW.ImportRow(dataRow);
 
 			}
 
@@ -3626,9 +3626,9 @@ namespace H7601DK
 			//-----------------------------------------
 			for (intRow = 0; intRow <= dtbNEW.Rows.Count - 1; intRow++)
 			{
-				DataRow dataRowVi = dtbNEW.Rows[intRow];
+				DataRow dataRow = dtbNEW.Rows[intRow];
 
-				if (Conversions.ToInteger(dataRowVi["T_FLAG"]) == 0)
+				if (Conversions.ToInteger(dataRow["T_FLAG"]) == 0)
 				{
 					//********** 小計の集計
 					Intkey[0] = 99998;
@@ -3638,12 +3638,12 @@ namespace H7601DK
 						rowM = ModH7601DK_Main.gdtbMain.NewRow();
 						rowM["TENPO"] = 99998;
 						rowM["T_FLAG"] = 1;
-						subMain_Update_新店(ref rowM, dataRowVi);
+						subMain_Update_新店(ref rowM, dataRow);
 						ModH7601DK_Main.gdtbMain.Rows.Add(rowM);
 					}
 					else
 					{
-						subMain_Update_新店(ref rowM, dataRowVi);
+						subMain_Update_新店(ref rowM, dataRow);
 					}
 				}
 			}

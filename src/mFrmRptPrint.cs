@@ -145,13 +145,13 @@ namespace H7601DK
 				sngRight - 200f, 44f, 200f, 2, 9f);
 
 			// ---項目見出し（帳票ヘッダーA、店名の後に区分の空列）
-			ModH7601DK_Main.帳票ヘッダー項目 帳票ヘッダー項目ZZ = ModH7601DK_Main.gudt帳票ヘッダー項目Data[1];
-			string[] strTitle = { 帳票ヘッダー項目ZZ.mstrHeaderNm1, 帳票ヘッダー項目ZZ.mstrHeaderNm2, "",
-				帳票ヘッダー項目ZZ.mstrHeaderNm3, 帳票ヘッダー項目ZZ.mstrHeaderNm4, 帳票ヘッダー項目ZZ.mstrHeaderNm5,
-				帳票ヘッダー項目ZZ.mstrHeaderNm6, 帳票ヘッダー項目ZZ.mstrHeaderNm7, 帳票ヘッダー項目ZZ.mstrHeaderNm8,
-				帳票ヘッダー項目ZZ.mstrHeaderNm9, 帳票ヘッダー項目ZZ.mstrHeaderNm10, 帳票ヘッダー項目ZZ.mstrHeaderNm11,
-				帳票ヘッダー項目ZZ.mstrHeaderNm12, 帳票ヘッダー項目ZZ.mstrHeaderNm13, 帳票ヘッダー項目ZZ.mstrHeaderNm14,
-				帳票ヘッダー項目ZZ.mstrHeaderNm15, 帳票ヘッダー項目ZZ.mstrHeaderNm16 };
+			ModH7601DK_Main.帳票ヘッダー項目 w帳票ヘッダー項目 = ModH7601DK_Main.gudt帳票ヘッダー項目Data[1];
+			string[] strTitle = { w帳票ヘッダー項目.mstrHeaderNm1, w帳票ヘッダー項目.mstrHeaderNm2, "",
+				w帳票ヘッダー項目.mstrHeaderNm3, w帳票ヘッダー項目.mstrHeaderNm4, w帳票ヘッダー項目.mstrHeaderNm5,
+				w帳票ヘッダー項目.mstrHeaderNm6, w帳票ヘッダー項目.mstrHeaderNm7, w帳票ヘッダー項目.mstrHeaderNm8,
+				w帳票ヘッダー項目.mstrHeaderNm9, w帳票ヘッダー項目.mstrHeaderNm10, w帳票ヘッダー項目.mstrHeaderNm11,
+				w帳票ヘッダー項目.mstrHeaderNm12, w帳票ヘッダー項目.mstrHeaderNm13, w帳票ヘッダー項目.mstrHeaderNm14,
+				w帳票ヘッダー項目.mstrHeaderNm15, w帳票ヘッダー項目.mstrHeaderNm16 };
 			subLine_Add(lstItem, msngLeft, msngHeadY, sngRight, msngHeadY);
 			subRow_Add(lstItem, strTitle, msngHeadY + 3f, true);
 			subLine_Add(lstItem, msngLeft, msngHeadY + 16f, sngRight, msngHeadY + 16f);
