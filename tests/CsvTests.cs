@@ -6,7 +6,7 @@ using Xunit;
 
 namespace H7601DK.Tests
 {
-	/// <summary>F5–F8 aggregation through the two query screens, and F8 ＣＳＶ (issue 3).</summary>
+	/// <summary>F5–F8 aggregation through the two query screens, and F8 ＣＳＶ.</summary>
 	public class CsvTests
 	{
 		// 本店 (1), 駅前店 (2, sold last year only after the day), 新店 (3, nothing last year);

@@ -12,7 +12,7 @@ using Xunit;
 namespace H7601DK.Tests
 {
 	/// <summary>
-	/// F5 表示, F6 即印字, F7 ＰＤＦ through the report form, and Shift+F5 設定 (issue 4). Preview and print
+	/// F5 表示, F6 即印字, F7 ＰＤＦ through the report form, and Shift+F5 設定. Preview and print
 	/// need a printer queue under Mono: the stand-in (stubs/printer.sh, cups-pdf), never a real printer.
 	/// </summary>
 	public class ReportTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace H7601DK.Tests
 {
-	/// <summary>Start, the print-range screen and its own keys (issue 2).</summary>
+	/// <summary>Start, the print-range screen and its own keys.</summary>
 	public class StartTests
 	{
 		static string Today()
