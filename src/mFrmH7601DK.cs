@@ -233,7 +233,7 @@ namespace H7601DK
 			ModH7601DK_Main.glngIni担当者 = Conversions.ToLong(ModH7601DK_Main.gobjCommDB.Xml初期設定.Xml担当者);
 
 			// 複数起動
-			ModH7601DK_Main.gintInt複数起動 = Conversions.ToInteger(ModH7601DK_Main.gobjCommDB.Xml初期設定.Xml複数起動);
+			ModH7601DK_Main.gintIni複数起動 = Conversions.ToInteger(ModH7601DK_Main.gobjCommDB.Xml初期設定.Xml複数起動);
 			// オラクル
 			ModH7601DK_Main.gstrIniオラクル = ModH7601DK_Main.gobjCommDB.Xml初期設定.Xmlオラクル;
 
